@@ -37,7 +37,7 @@ float loaded = RunUntil(() => SceneManager.activeSceneIndex == 1);
 Console.WriteLine($"scene {SceneManager.activeSceneIndex} active {loaded} s later");
 
 GameConstants.levelNo = level;
-var cutScenes = Scenes.BuildGamePlay();
+Scenes.BuildGamePlay();
 var game = GameManager._instence;
 Engine.Frame();
 Console.WriteLine($"level {level}: cut-scene camera shown: {game.cutScenseCamera.activeSelf}; its target: {game.cutScenseCamera.GetComponent<SmoothFollow>().target.name}");
